@@ -141,6 +141,8 @@ public static class Random
 public static class Resources
 {
     static readonly string folder = Path.Combine(AppContext.BaseDirectory, "Resources");
+    // Read once, since every tile drawn loads one.
+    static readonly string[] files = Directory.GetFiles(folder, "*", SearchOption.AllDirectories);
 
     public static Object Load(string path) => Load<GameObject>(path);
 
@@ -148,8 +150,7 @@ public static class Resources
     // ignoring case; null where there is none.
     public static T Load<T>(string path) where T : Object, new()
     {
-        string file = Directory.EnumerateFiles(folder, "*", SearchOption.AllDirectories)
-            .FirstOrDefault(f => Path.ChangeExtension(Path.GetRelativePath(folder, f), null).Equals(path, StringComparison.OrdinalIgnoreCase));
+        string file = files.FirstOrDefault(f => Path.ChangeExtension(Path.GetRelativePath(folder, f), null).Equals(path, StringComparison.OrdinalIgnoreCase));
         return file == null ? null : new T { name = Path.GetFileNameWithoutExtension(file) };
     }
 }
