@@ -91,19 +91,19 @@ public class Room
     /// </summary>
     public void drawCenter(string tile)
     {
-        Vector2 center = MyUtils.getRoomCenter(startingTile, size);
+        Vector2Int center = MyUtils.getRoomCenter(startingTile, size);
 
-        MyUtils.drawTile(tileMap, new Vector3Int((int)center.x, (int)center.y, 0), tile);
+        MyUtils.drawTile(tileMap, new Vector3Int(center.x, center.y, 0), tile);
 
         if (size.x % 2 == 0) {
-            MyUtils.drawTile(tileMap, new Vector3Int((int)center.x - 1, (int)center.y, 0), tile);
+            MyUtils.drawTile(tileMap, new Vector3Int(center.x - 1, center.y, 0), tile);
 
-            if(size.y % 2 == 0) MyUtils.drawTile(tileMap, new Vector3Int((int)center.x - 1, (int)center.y + 1, 0), tile);
+            if(size.y % 2 == 0) MyUtils.drawTile(tileMap, new Vector3Int(center.x - 1, center.y + 1, 0), tile);
 
 
          }
 
-        if (size.y % 2 == 0) MyUtils.drawTile(tileMap, new Vector3Int((int)center.x, (int)center.y + 1, 0), tile);
+        if (size.y % 2 == 0) MyUtils.drawTile(tileMap, new Vector3Int(center.x, center.y + 1, 0), tile);
     }
 
     /// <summary>

@@ -155,13 +155,7 @@ public static class Resources
     }
 }
 
-public record struct Vector2(float x, float y) { public float x = x, y = y; }
-
-public record struct Vector2Int(int x, int y)
-{
-    public int x = x, y = y;
-    public static implicit operator Vector2(Vector2Int v) => new Vector2(v.x, v.y);
-}
+public record struct Vector2Int(int x, int y) { public int x = x, y = y; }
 
 public record struct Vector3(float x, float y, float z) { public float x = x, y = y, z = z; }
 
