@@ -59,7 +59,6 @@ public class Room
 
         //Vertical Left Walls
         i = startingTile.x;
-        j = startingTile.y;
         j = startingTile.y - 1;
         for (j = startingTile.y - 1; j > startingTile.y - size.y - 2; j--)
         {
